@@ -28,8 +28,8 @@ public class ExitDialog : MonoBehaviour
 	}
 
 	void BtnRate(){
-		// Rate only hides the dialog here; it does not open any rating page.
 		GameManager.Instance.b_ExitDialogEnable = false;
+		TsAdsManager.RateUs();
 		iTween.MoveTo(gameObject, iTween.Hash ("position", new Vector3(10, 0,0),"easeType", iTween.EaseType.easeOutQuad, "time", 0.3f, "oncomplete",string.Empty, "oncompletetarget", gameObject));
 	}
 }

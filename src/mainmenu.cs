@@ -58,7 +58,7 @@ public class mainmenu : MonoBehaviour
 
 	void rotate_again_()
 	{
-		iTween.RotateTo(GameObject.Find("play"),iTween.Hash("z", 3.0f,"speed", 7.0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete","rotate_again_", "oncompletetarget", this.gameObject));
+		iTween.RotateTo(GameObject.Find("play"),iTween.Hash("z", 3.0f,"speed", 7.0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete","rotate_again", "oncompletetarget", this.gameObject));
 		
 		iTween.RotateTo(GameObject.Find("title"),iTween.Hash("z", 4.0f,"speed", 4.0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete","rotate_again", "oncompletetarget", this.gameObject));
 	}

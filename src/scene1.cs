@@ -42,6 +42,7 @@ public class scene1 : MonoBehaviour
 
 			// move_fwd is reset to 1 because each tap adds 1 to the camera target in fwd.
 			GameManager.Instance.move_fwd = 1.0f;
+			GameManager.Instance.move_fwd_again = 0.4f;
 			// Car drive ends in move_cam, which sends in the truck and the camera.
 			iTween.MoveTo(GameObject.Find("car"),iTween.Hash("x", 0.16f, "y", -1.25f, "islocal",true, "time", 6.0f, "easetype", iTween.EaseType.linear, "oncomplete","move_cam", "oncompletetarget", this.gameObject)); 
 			iTween.RotateTo(GameObject.Find("front_tire"),iTween.Hash("z", -1440f, "islocal", true, "time", 5, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
@@ -56,6 +57,7 @@ public class scene1 : MonoBehaviour
 			check_cam_again = false;
 			rescue_check_again= false;
 			GameManager.Instance.move_fwd = 1.0f;
+			GameManager.Instance.move_fwd_again = 0.4f;
 			// On this run the next button loads a different level instead of calling next.
 			GameObject.Find("next").GetComponent<tk2dButton>().TouchUp = "new_next";
 			GameManager.Instance.check_1 = false;
@@ -302,7 +304,6 @@ public class scene1 : MonoBehaviour
 	}
 	void fwd_again()
 	{
-		// move_fwd_again is never reset in this class, so the target keeps growing across plays.
 		GameManager.Instance.move_fwd_again ++;
 		if (!GameManager.Instance.check_scene) 
 		{

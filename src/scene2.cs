@@ -184,9 +184,7 @@ public class scene2 : MonoBehaviour {
 			GameObject.Find ("crack_1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, (GameObject.Find ("crack_1").GetComponent<tk2dSprite> ().color.a) - 0.05f);
 			yield return new WaitForSeconds (0.05f);
 		}
-		// This clears check_frist, not check_sec, which is the flag drag_hammer_again set for this
-		// second dent.
-		GameManager.Instance.check_frist = false;
+		GameManager.Instance.check_sec = false;
 		GameObject.Find ("hammer").transform.localRotation = Quaternion.Euler (0f, 0f, 0f);
 		iTween.Stop (GameObject.Find ("hammer"));
 		// The hammer moves aside and its callback opens the rear tyre step.

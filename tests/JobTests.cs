@@ -126,7 +126,7 @@ public class JobTests
 		float truck = Play.X ("truck");
 		Play.Run (Play.Repeat (45, "tap fwd", "wait 0.6"));
 		Assert.True (Play.X ("truck") > truck + 40, "the truck is carried");
-		string end = Play.Run ("wait 1.2", "tap fwd", "wait 7");
+		string end = Play.Run ("wait 1.2", "tap fwd", "wait 9");
 		Assert.Contains ("admob interstitial interstitial-id show", end);
 		Assert.Equal (74.78f, Play.X ("rescue_vehicle"));
 		Assert.Equal (-2.33f, Play.Y ("next"));

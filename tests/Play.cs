@@ -82,7 +82,7 @@ static class Play
 	public static readonly string[] CarSetDown = Join (Repeat (9, "tap fwd", "wait 2.1"), new[] { "wait 2.1" });
 	// Level 1, truck run: the vehicle drives in, then taps until the truck is set down.
 	public static readonly string[] TruckRun = Join (new[] { "tap next", "wait 5" }, Repeat (23, "tap fwd", "wait 0.6"), new[] { "wait 1.2" },
-		Repeat (45, "tap fwd", "wait 0.6"), new[] { "wait 1.2", "tap fwd", "wait 7" });
+		Repeat (45, "tap fwd", "wait 0.6"), new[] { "wait 1.2", "tap fwd", "wait 9" });
 	// Level 3 in two halves.
 	public static readonly string[] RearHalf = { "wait 5", "drag waste_1 basket", "drag waste_2 basket", "drag waste_3 basket", "wait 2.5",
 		"drag surf truck", "wait 3", "drag sponge truck", "wait 1", "drag shower truck", "wait 1.5", "drag hammer crack_2", "wait 3",
