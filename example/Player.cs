@@ -84,12 +84,12 @@ public static class Player
 	}
 
 	/// <summary>
-	/// Where a point of the world is on the 960x640 screen, 100 pixels a unit, centred on the camera.
+	/// Where a point of the world is on the screen: the reverse of Camera.ScreenToWorldPoint.
 	/// </summary>
 	static Vector3 OnScreen (Vector3 world)
 	{
-		Vector3 eye = UnityEngine.Camera.main.transform.position;
-		return new Vector3 ((world.x - eye.x) * 100 + 480, (world.y - eye.y) * 100 + 320, 0);
+		Vector3 eye = Camera.main.transform.position;
+		return new Vector3 ((world.x - eye.x) * Camera.pixelsPerUnit + Camera.width / 2, (world.y - eye.y) * Camera.pixelsPerUnit + Camera.height / 2, 0);
 	}
 
 	static void Show (string name)

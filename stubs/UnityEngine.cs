@@ -39,9 +39,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return trans; } }
-		public GameObject gameObject { get { return this; } }
-
-		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy {
 			get { return active && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
@@ -120,16 +117,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool on = true;
-
-		public bool enabled {
-			get { return on; }
-			set {
-				if (on && !value && gameObject.activeInHierarchy)
-					Engine.Call (this, "OnDisable");
-				on = value;
-			}
-		}
+		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
