@@ -481,7 +481,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
 		internal static int pendingLevel = -1;
 		public static bool quit;
-		public static int loadedLevel = -1;
 		static GameObject pressed;
 		static bool pressStarted, releasing;
 
@@ -503,7 +502,6 @@ namespace UnityEngine
 			doomed.Clear ();
 			touching.Clear ();
 			pressed = null;
-			loadedLevel = level;
 			builders [level] ();
 			Console.WriteLine ("loaded level " + level);
 		}
