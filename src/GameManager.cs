@@ -62,7 +62,7 @@ public class GameManager  {
 	public bool T2 =false;
 	public bool T3 =false;
 
-	public bool check_frist =false;	//after basket out base check
+	public bool check_first =false;	//after basket out base check
 	public bool check_sec =false;	//after basket re-out base check
 
 	public bool tire_check_1 =false; //two tire covered

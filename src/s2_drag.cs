@@ -49,7 +49,7 @@ public class s2_drag : Drag
 		// The hammer's flags are cleared by scene2 once the dent has faded.
 		if (gameObject.name == "hammer")
 		{
-			if (other.name == "crack_2" && GameManager.Instance.check_frist) {
+			if (other.name == "crack_2" && GameManager.Instance.check_first) {
 				strike();
 				scene.hammering();
 			} else if (other.name == "crack_1" && GameManager.Instance.check_sec) {

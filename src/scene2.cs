@@ -14,7 +14,7 @@ public class scene2 : MonoBehaviour {
 		// GameManager is a shared instance, so its flags from an earlier play survive a scene
 		// reload; every stage flag and counter is cleared here or the Update checks could fire at
 		// once.
-		GameManager.Instance.check_frist = false;
+		GameManager.Instance.check_first = false;
 		GameManager.Instance.check_sec = false;
 		GameManager.Instance.tire_check_1 = false;
 		GameManager.Instance.tire_check_2 = false;
@@ -137,7 +137,7 @@ public class scene2 : MonoBehaviour {
 		GameObject.Find ("audio3").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("hammer").AddComponent<s2_drag>();
 		GameObject.Find ("hammer").AddComponent <ScaleBtnEffect>();
-		GameManager.Instance.check_frist = true;
+		GameManager.Instance.check_first = true;
 	}
 	public void hammering()
 	{
@@ -168,7 +168,7 @@ public class scene2 : MonoBehaviour {
 		}
 		// Clearing the flag before the hammer comes back stops the first dent from being hit
 		// twice.
-		GameManager.Instance.check_frist = false;
+		GameManager.Instance.check_first = false;
 		GameObject.Find ("hammer").transform.localRotation = Quaternion.Euler (0f, 0f, 0f);
 		// Stop removes any tween still running on the hammer before its rotation and scale are
 		// reset and it is sent back.
