@@ -141,9 +141,9 @@ public class scene2 : MonoBehaviour {
 	}
 	public void hammering()
 	{
-		// Called when the first dent is hit; gf fades crack_2 and then hands the hammer back for
+		// Called when the first dent is hit; shot_1 fades crack_2 and then hands the hammer back for
 		// the second dent.
-		StartCoroutine(gf());
+		StartCoroutine(shot_1());
 	}
 	void drag_hammer_again()
 	{
@@ -153,13 +153,13 @@ public class scene2 : MonoBehaviour {
 	}
 	public void hammering2()
 	{
-		StartCoroutine(gf2());
+		StartCoroutine(shot_2());
 	}
 	/// <summary>
 	/// Alpha drops 0.05 each 0.05 s, so a fully opaque crack takes about 20 steps, about 1 s, after
 	/// the 0.5 s wait. The loop stops once alpha is 0 or below.
 	/// </summary>
-	IEnumerator gf()
+	IEnumerator shot_1()
 	{
 		yield return new WaitForSeconds (0.5f);
 		while(GameObject.Find("crack_2").GetComponent<tk2dSprite> ().color.a > 0){
@@ -177,7 +177,7 @@ public class scene2 : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("hammer"), iTween.Hash ("x", 11.91f, "y", -2.77f, "islocal", true, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "drag_hammer_again", "oncompletetarget", this.gameObject));
 		GameObject.Find ("audio5").GetComponent<AudioSource> ().Stop ();
 	}
-	IEnumerator gf2()
+	IEnumerator shot_2()
 	{
 		yield return new WaitForSeconds (0.5f);
 		while(GameObject.Find("crack_1").GetComponent<tk2dSprite> ().color.a > 0){
