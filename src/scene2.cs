@@ -67,9 +67,9 @@ public class scene2 : MonoBehaviour {
 	{
 		// The 1.9 s delay lets the last drop finish before the basket leaves and the bottle comes
 		// in.
-		iTween.MoveTo (GameObject.Find ("basket"), iTween.Hash ("x", 13.32f, "y", -4.25f, "islocal", true, "delay", 1.9f, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "sponge_in", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (GameObject.Find ("basket"), iTween.Hash ("x", 13.32f, "y", -4.25f, "islocal", true, "delay", 1.9f, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "surf_in", "oncompletetarget", this.gameObject));
 	}
-	void sponge_in()
+	void surf_in()
 	{
 		iTween.MoveTo (GameObject.Find ("surf"), iTween.Hash ("x", 9.96f, "y", -2.08f, "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "ad_drag_surf", "oncompletetarget", this.gameObject));
 	}
@@ -275,9 +275,9 @@ public class scene2 : MonoBehaviour {
 	{
 		// The second-pass positions lie about 7.4 units right of the first ones, matching the
 		// camera's second stop.
-		iTween.MoveTo (GameObject.Find ("surf"), iTween.Hash ("x", 17.36f, "y", -2.08f, "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "sacle_bottle", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (GameObject.Find ("surf"), iTween.Hash ("x", 17.36f, "y", -2.08f, "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "scale_bottle", "oncompletetarget", this.gameObject));
 	}
-	void sacle_bottle()
+	void scale_bottle()
 	{
 		GameObject.Find ("surf").AddComponent <ScaleBtnEffect> ();
 		GameObject.Find ("surf").AddComponent <s2_drag>();
@@ -295,9 +295,9 @@ public class scene2 : MonoBehaviour {
 	}
 	void bottle_out_again()
 	{
-		iTween.MoveTo (GameObject.Find ("surf"), iTween.Hash ("x", 15.77f, "y", -4.51f, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "surf_in_again", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (GameObject.Find ("surf"), iTween.Hash ("x", 15.77f, "y", -4.51f, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "sponge_in_again", "oncompletetarget", this.gameObject));
 	}
-	void surf_in_again()
+	void sponge_in_again()
 	{
 		iTween.MoveTo (GameObject.Find ("sponge"), iTween.Hash ("x", 16.43f, "y", -2.4f, "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "ad_drag_sponge_again", "oncompletetarget", this.gameObject));
 	}
