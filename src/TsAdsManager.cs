@@ -168,11 +168,9 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public void InitializeUnityAds()
 	{
-		string gameId = null;
 		// The Android ID is passed on every platform.
-		gameId = AndroidUnityIDLoc;
 		if (Advertisement.isSupported)
-			Advertisement.Initialize (gameId);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 	}
 	
 	public static void ShowUnityAd()
