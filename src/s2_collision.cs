@@ -16,7 +16,7 @@ public class s2_collision : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		// First round: only "pick" tagged items are accepted while for_basket_1 is set.
-		if (gameObject.name == "basket" &&  GameManager.Instance.for_basket_1  && other.tag == "pick" && ((GameManager.Instance.for_basket_1)))                                        //for first base reference
+		if (gameObject.name == "basket" &&  GameManager.Instance.for_basket_1  && other.tag == "pick")                                        //for first base reference
 		{
 			// Drag, collider and pulse are removed so the item cannot be picked or counted again.
 			Destroy(other.GetComponent<s2_drag>());
@@ -42,7 +42,7 @@ public class s2_collision : MonoBehaviour {
 
 		}
 		// Second round: only "pick1" items are accepted while for_basket_2 is set.
-		if (gameObject.name == "basket" &&  GameManager.Instance.for_basket_2 && other.tag == "pick1" && (GameManager.Instance.for_basket_2))                                        //for second base reference
+		if (gameObject.name == "basket" &&  GameManager.Instance.for_basket_2 && other.tag == "pick1")                                        //for second base reference
 		{
 			Destroy(other.GetComponent<s2_drag>());
 			Destroy(other.GetComponent<BoxCollider>());
